@@ -189,7 +189,7 @@ public class TimerClass3 : MonoBehaviour
 
     private void load()
     {
-        PlayerPrefs.SetInt("LevelSel4", 4);
+        PlayerPrefs.SetInt("LevelSel5", 5);
         this.Load();
         // The next scene is chosen by build index, so the scene order must match the level order.
         Application.LoadLevel(Application.loadedLevel + 1);

@@ -53,9 +53,9 @@ public class TimerClass5 : MonoBehaviour
 
     void Update()
     {
-        // Update calls Invoke again every frame while the count stays at 1. Each call queues
+        // Update calls Invoke again every frame while the count stays at 10. Each call queues
         // another lateaye, so next turns true about two seconds after the first one.
-        if (enemyLength == 1)
+        if (enemyLength == 10)
         {
             Invoke("lateaye", 2f);
         }
