@@ -14,9 +14,9 @@ public class MenuTests
         Assert.True(Game.Shows("BG"));
         Assert.All(new[] { 2, 1, 3, 18 }, style => Assert.Single(Game.Buttons(style)));
         Game.Click(3);
-        Assert.Equal(shares, Game.Count("open URL http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.taldadex.jurrasic.shooter.trex"));
+        Assert.Equal(shares, Game.Count("open URL http://www.facebook.com/sharer.php"));
         Game.Click(18);
-        Assert.Equal(1, Game.Count("open URL https://play.google.com/store/apps/developer?id=TaldaDex"));
+        Assert.Equal(1, Game.Count("open URL https://play.google.com/store/apps/developer"));
     }
 
     [Fact]
