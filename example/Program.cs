@@ -20,7 +20,7 @@ public static class Program
         Screen.width = 1000;
         Screen.height = 600;
         Time.deltaTime = Step;
-        Engine.Scenes[0] = () => Build(new Component[0], typeof(Menucomplete));
+        Engine.Scenes[0] = () => Build(new[] { new GameObject("music").AddComponent(typeof(AudioSource)) }, typeof(Menucomplete));
         for (int n = 1; n <= 9; n++)
         {
             var timer = typeof(Score).Assembly.GetType("TimerClass" + (n - 1));
@@ -42,7 +42,7 @@ public static class Program
     }
 
     /// <summary>Adds each script on its own object, in order, and sets its public fields by their type.</summary>
-    static void Build(Component[] ads, params Type[] scripts)
+    static void Build(Component[] parts, params Type[] scripts)
     {
         foreach (var script in scripts.Select(t => new GameObject(t.Name).AddComponent(t)).ToList())
         {
@@ -63,7 +63,7 @@ public static class Program
                 }
                 else if (typeof(Component).IsAssignableFrom(type))
                 {
-                    field.SetValue(script, ads.FirstOrDefault(type.IsInstanceOfType));
+                    field.SetValue(script, parts.FirstOrDefault(type.IsInstanceOfType));
                 }
             }
         }

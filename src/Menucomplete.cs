@@ -137,6 +137,11 @@ public class Menucomplete : MonoBehaviour
 		{
 			this.timer = 4f;
 		}
+		// Once a frame here, as OnGUI runs several times a frame.
+		if (this.Locked)
+		{
+			this.timer -= Time.deltaTime;
+		}
 	}
 
 	private void OnGUI()
@@ -165,14 +170,14 @@ public class Menucomplete : MonoBehaviour
 						if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.52f, (float)Screen.width * 0.06f, (float)Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[4]))
 						{
 							PlayerPrefs.SetString("MusicOn", "False");
-							AudioListener.volume = 0f;
+							this.music.mute = true;
 							PlayerPrefs.Save();
 						}
 					}
 					else if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.52f, (float)Screen.width * 0.06f, (float)Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[5]))
 					{
 						PlayerPrefs.SetString("MusicOn", "True");
-						AudioListener.volume = 1f;
+						this.music.mute = false;
 						PlayerPrefs.Save();
 					}
 					if (PlayerPrefs.GetString("SoundOn") == "True")
@@ -281,9 +286,8 @@ public class Menucomplete : MonoBehaviour
 			if (this.Locked)
 			{
 				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.085f, (float)Screen.width * 0.5f, (float)Screen.height * 0.07f), this.objectivee);
-				// timer counts down only while the notice shows. When it reaches 0 the notice
-				// hides, and Update puts timer back to 4 for the next locked press.
-				this.timer -= Time.deltaTime;
+				// Update counts timer down only while the notice shows. When it reaches 0 the
+				// notice hides, and Update puts timer back to 4 for the next locked press.
 				if (this.timer <= 0f)
 				{
 					this.Locked = false;

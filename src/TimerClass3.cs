@@ -197,7 +197,8 @@ public class TimerClass3 : MonoBehaviour
 
     private void lateaye()
     {
-        next = true;
+        // Calls still queued once the objective panel is open leave the first panel closed.
+        next = !level_second;
     }
 
     private void Load()

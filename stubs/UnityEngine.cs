@@ -1,8 +1,8 @@
 // Stand-in for the part of the Unity engine that the scripts in src/ call, with the host side
 // (Engine) that the start and the tests drive it by. It is not Unity: frames, Invoke, scene loads,
 // the immediate-mode GUI's clicks, input and PlayerPrefs are done for real; what needs a device,
-// browser or renderer (quit, URLs, screenshots, the activity indicator, print) is reported as an
-// event, and what is drawn is recorded instead of rendered.
+// browser or renderer (quit, URLs, screenshots, the activity indicator, muting, print) is reported
+// as an event, and what is drawn is recorded instead of rendered.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -62,6 +62,10 @@ namespace UnityEngine
 
     public class AudioSource : Component
     {
+        public bool mute
+        {
+            set => Engine.Report(gameObject.name + (value ? " muted" : " unmuted"));
+        }
     }
 
     public class MonoBehaviour : Component

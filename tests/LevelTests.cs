@@ -105,6 +105,7 @@ public class LevelTests
         Game.Click(11);
         Assert.True(Game.Shows("objective_level2"));
         Game.Do("wait 1");
+        Assert.Empty(Game.Buttons(11));
         Game.Click(1);
         Game.Do("wait 2");
         Assert.Equal(5, PlayerPrefs.GetInt("LevelSel5"));

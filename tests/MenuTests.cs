@@ -26,11 +26,14 @@ public class MenuTests
         Game.Click(2);
         Assert.True(Game.Shows("BG1") && Game.Shows("settings") && Game.Shows("music_set"));
         Game.Click(4);
-        Assert.Equal(("False", 0f), (PlayerPrefs.GetString("MusicOn"), AudioListener.volume));
-        Game.Click(5);
-        Assert.Equal(("True", 1f), (PlayerPrefs.GetString("MusicOn"), AudioListener.volume));
+        Assert.Equal(("False", 1f, 1), (PlayerPrefs.GetString("MusicOn"), AudioListener.volume, Game.Count("music muted")));
         Game.Click(6);
         Assert.Equal(("False", 0f), (PlayerPrefs.GetString("SoundOn"), AudioListener.volume));
+        Game.Click(7);
+        Assert.Equal(("True", 1f, 0), (PlayerPrefs.GetString("SoundOn"), AudioListener.volume, Game.Count("music unmuted")));
+        Game.Click(5);
+        Assert.Equal(("True", 1), (PlayerPrefs.GetString("MusicOn"), Game.Count("music unmuted")));
+        Game.Click(6);
         Game.Start(0, keepPrefs: true);
         Game.Click(2);
         Assert.Single(Game.Buttons(7));
