@@ -156,25 +156,25 @@ public class Menucomplete : MonoBehaviour
 		{
 			if (this.first)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), this.BG);
+				GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), this.BG);
 				if (this.issetting)
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), this.BG1);
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.015f, (float)Screen.height * 0.21f, (float)Screen.width * 0.14f, (float)Screen.height * 0.045f), this.settings);
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.17f, (float)Screen.height * 0.42f, (float)Screen.width * 0.15f, (float)Screen.height * 0.17f), this.music_set);
+					GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), this.BG1);
+					GUI.DrawTexture(new Rect(Screen.width * 0.015f, Screen.height * 0.21f, Screen.width * 0.14f, Screen.height * 0.045f), this.settings);
+					GUI.DrawTexture(new Rect(Screen.width * 0.17f, Screen.height * 0.42f, Screen.width * 0.15f, Screen.height * 0.17f), this.music_set);
 					// The icon style follows the saved value: 4 means music is on, 5 means it is
 					// off. A press flips the key and saves at once, so the choice survives a
 					// restart.
 					if (PlayerPrefs.GetString("MusicOn") == "True")
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.52f, (float)Screen.width * 0.06f, (float)Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[4]))
+						if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.52f, Screen.width * 0.06f, Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[4]))
 						{
 							PlayerPrefs.SetString("MusicOn", "False");
 							this.music.mute = true;
 							PlayerPrefs.Save();
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.52f, (float)Screen.width * 0.06f, (float)Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[5]))
+					else if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.52f, Screen.width * 0.06f, Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[5]))
 					{
 						PlayerPrefs.SetString("MusicOn", "True");
 						this.music.mute = false;
@@ -182,14 +182,14 @@ public class Menucomplete : MonoBehaviour
 					}
 					if (PlayerPrefs.GetString("SoundOn") == "True")
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.41f, (float)Screen.width * 0.06f, (float)Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[6]))
+						if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.41f, Screen.width * 0.06f, Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[6]))
 						{
 							PlayerPrefs.SetString("SoundOn", "False");
 							AudioListener.volume = 0f;
 							PlayerPrefs.Save();
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.41f, (float)Screen.width * 0.06f, (float)Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[7]))
+					else if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.41f, Screen.width * 0.06f, Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[7]))
 					{
 						PlayerPrefs.SetString("SoundOn", "True");
 						AudioListener.volume = 1f;
@@ -199,8 +199,8 @@ public class Menucomplete : MonoBehaviour
 					// GUILayout calls. The returned click from GUILayout.Button is ignored, so it
 					// only draws p.
 					GUI.skin.button = this.play;
-					GUILayout.Button(this.p, new GUILayoutOption[0]);
-					if (GUI.Button(new Rect((float)Screen.width * 0.03f, (float)Screen.height * 0.88f, (float)Screen.width * 0.23f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[20]))
+					GUILayout.Button(this.p);
+					if (GUI.Button(new Rect(Screen.width * 0.03f, Screen.height * 0.88f, Screen.width * 0.23f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[20]))
 					{
 						this.issetting = false;
 					}
@@ -211,18 +211,18 @@ public class Menucomplete : MonoBehaviour
 				}
 				else
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.72f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[2]))
+					if (GUI.Button(new Rect(Screen.width * 0.7f, Screen.height * 0.72f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[2]))
 					{
 						this.issetting = true;
 					}
 					GUI.skin.button = this.play;
-					GUILayout.Button(this.p, new GUILayoutOption[0]);
-					if (GUI.Button(new Rect((float)Screen.width * 0.07f, (float)Screen.height * 0.72f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[1]))
+					GUILayout.Button(this.p);
+					if (GUI.Button(new Rect(Screen.width * 0.07f, Screen.height * 0.72f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[1]))
 					{
 						this.level = true;
 					}
 
-					if (GUI.Button(new Rect((float)Screen.width * 0.28f, (float)Screen.height * 0.72f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[3]))
+					if (GUI.Button(new Rect(Screen.width * 0.28f, Screen.height * 0.72f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[3]))
 					{
 						// The share page is opened only outside the Windows editor.
 						if (Application.platform != RuntimePlatform.WindowsEditor)
@@ -230,36 +230,36 @@ public class Menucomplete : MonoBehaviour
 							Application.OpenURL("http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.taldadex.jurrasic.shooter.trex");
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.49f, (float)Screen.height * 0.72f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[18]))
+					if (GUI.Button(new Rect(Screen.width * 0.49f, Screen.height * 0.72f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[18]))
 					{
 						Application.OpenURL("https://play.google.com/store/apps/developer?id=TaldaDex");
 					}
 				}
 			}
 			GUI.skin.button = this.play;
-			GUILayout.Button(this.p, new GUILayoutOption[0]);
+			GUILayout.Button(this.p);
 		}
 		if (Menucomplete.isQuit1)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), this.Quit);
-			if (GUI.Button(new Rect((float)Screen.width * 0.28f, (float)Screen.height * 0.6f, (float)Screen.width * 0.17f, (float)Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[13]))
+			GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), this.Quit);
+			if (GUI.Button(new Rect(Screen.width * 0.28f, Screen.height * 0.6f, Screen.width * 0.17f, Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[13]))
 			{
 				Application.Quit();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.53f, (float)Screen.height * 0.6f, (float)Screen.width * 0.17f, (float)Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[12]))
+			if (GUI.Button(new Rect(Screen.width * 0.53f, Screen.height * 0.6f, Screen.width * 0.17f, Screen.height * 0.08f), string.Empty, this.guiSkin.customStyles[12]))
 			{
 				Menucomplete.isQuit1 = false;
 			}
-			UnityEngine.MonoBehaviour.print("Yes button clicked");
+			print("Yes button clicked");
 			GUI.skin.button = this.play;
-			GUILayout.Button(this.p, new GUILayoutOption[0]);
+			GUILayout.Button(this.p);
 		}
 		else if (this.level)
 		{
 			// Leaving first false hides the main menu layer under the level screen. The back
 			// button sets it true again.
 			this.first = false;
-			GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), this.BG2);
+			GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), this.BG2);
 			// A level counts as unlocked only when LevelSelN holds exactly N, for example
 			// LevelSel3 == 3. The default 0 or any other value leaves it locked.
 			int unlocked2 = PlayerPrefs.GetInt("LevelSel2", 0);
@@ -267,25 +267,25 @@ public class Menucomplete : MonoBehaviour
 			int unlocked4 = PlayerPrefs.GetInt("LevelSel4", 0);
 			int unlocked5 = PlayerPrefs.GetInt("LevelSel5", 0);
 			// Pressing any locked level shows the objectivee notice until timer runs out.
-			if (unlocked2 != 2 && GUI.Button(new Rect((float)Screen.width * 0.45f, (float)Screen.height * 0.3f, (float)Screen.width * 0.1f, (float)Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[17]))
+			if (unlocked2 != 2 && GUI.Button(new Rect(Screen.width * 0.45f, Screen.height * 0.3f, Screen.width * 0.1f, Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[17]))
 			{
 				this.Locked = true;
 			}
-			if (unlocked3 != 3 && GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.3f, (float)Screen.width * 0.1f, (float)Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[17]))
+			if (unlocked3 != 3 && GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.3f, Screen.width * 0.1f, Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[17]))
 			{
 				this.Locked = true;
 			}
-			if (unlocked4 != 4 && GUI.Button(new Rect((float)Screen.width * 0.36f, (float)Screen.height * 0.55f, (float)Screen.width * 0.1f, (float)Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[17]))
+			if (unlocked4 != 4 && GUI.Button(new Rect(Screen.width * 0.36f, Screen.height * 0.55f, Screen.width * 0.1f, Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[17]))
 			{
 				this.Locked = true;
 			}
-			if (unlocked5 != 5 && GUI.Button(new Rect((float)Screen.width * 0.56f, (float)Screen.height * 0.55f, (float)Screen.width * 0.1f, (float)Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[17]))
+			if (unlocked5 != 5 && GUI.Button(new Rect(Screen.width * 0.56f, Screen.height * 0.55f, Screen.width * 0.1f, Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[17]))
 			{
 				this.Locked = true;
 			}
 			if (this.Locked)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.085f, (float)Screen.width * 0.5f, (float)Screen.height * 0.07f), this.objectivee);
+				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.085f, Screen.width * 0.5f, Screen.height * 0.07f), this.objectivee);
 				// Update counts timer down only while the notice shows. When it reaches 0 the
 				// notice hides, and Update puts timer back to 4 for the next locked press.
 				if (this.timer <= 0f)
@@ -296,7 +296,7 @@ public class Menucomplete : MonoBehaviour
 			if (this.i == 0)
 			{
 				// Level 1 has no unlock key and is always selectable.
-				if (this.i == 0 && GUI.Button(new Rect((float)Screen.width * 0.26f, (float)Screen.height * 0.3f, (float)Screen.width * 0.1f, (float)Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
+				if (this.i == 0 && GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.3f, Screen.width * 0.1f, Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
 				{
 					// Each level button sets its own start flag and clears the others, so at most
 					// one objective and play button is drawn at a time.
@@ -309,7 +309,7 @@ public class Menucomplete : MonoBehaviour
 					this.start6 = false;
 					this.start7 = false;
 				}
-				if (unlocked2 == 2 && GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.21f, (float)Screen.width * 0.1f, (float)Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
+				if (unlocked2 == 2 && GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.21f, Screen.width * 0.1f, Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
 				{
 					this.start = false;
 					this.start1 = true;
@@ -320,7 +320,7 @@ public class Menucomplete : MonoBehaviour
 					this.start6 = false;
 					this.start7 = false;
 				}
-				if (unlocked3 == 3 && GUI.Button(new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.515f, (float)Screen.width * 0.1f, (float)Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
+				if (unlocked3 == 3 && GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.515f, Screen.width * 0.1f, Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
 				{
 					this.start2 = true;
 					this.start = false;
@@ -331,7 +331,7 @@ public class Menucomplete : MonoBehaviour
 					this.start6 = false;
 					this.start7 = false;
 				}
-				if (unlocked4 == 4 && GUI.Button(new Rect((float)Screen.width * 0.36f, (float)Screen.height * 0.55f, (float)Screen.width * 0.1f, (float)Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
+				if (unlocked4 == 4 && GUI.Button(new Rect(Screen.width * 0.36f, Screen.height * 0.55f, Screen.width * 0.1f, Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
 				{
 					this.start3 = true;
 					this.start = false;
@@ -342,7 +342,7 @@ public class Menucomplete : MonoBehaviour
 					this.start6 = false;
 					this.start7 = false;
 				}
-				if (unlocked5 == 5 && GUI.Button(new Rect((float)Screen.width * 0.56f, (float)Screen.height * 0.55f, (float)Screen.width * 0.1f, (float)Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
+				if (unlocked5 == 5 && GUI.Button(new Rect(Screen.width * 0.56f, Screen.height * 0.55f, Screen.width * 0.1f, Screen.height * 0.14f), string.Empty, this.guiSkin.customStyles[19]))
 				{
 					this.start4 = true;
 					this.start = false;
@@ -355,7 +355,7 @@ public class Menucomplete : MonoBehaviour
 				}
 				// Back returns to the main menu and clears every start flag, so no objective is
 				// still showing when the level screen reopens.
-				if (GUI.Button(new Rect((float)Screen.width * 0.03f, (float)Screen.height * 0.88f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[20]))
+				if (GUI.Button(new Rect(Screen.width * 0.03f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[20]))
 				{
 					this.level = false;
 					this.first = true;
@@ -371,69 +371,69 @@ public class Menucomplete : MonoBehaviour
 			}
 			if (this.start)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.87f, (float)Screen.width * 0.35f, (float)Screen.height * 0.1f), this.objective1);
-				if (GUI.Button(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.88f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective1);
+				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
 					// Invoke finds the method by its string name. Renaming asp or an asd method
 					// breaks this call without a compile error. The 2 second delay allows a second
 					// press before the first call runs, which queues another load.
-					base.Invoke("asp", 2f);
+					Invoke("asp", 2f);
 				}
 			}
 			if (this.start1)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.87f, (float)Screen.width * 0.35f, (float)Screen.height * 0.1f), this.objective2);
-				if (GUI.Button(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.88f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective2);
+				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					base.Invoke("asd", 2f);
+					Invoke("asd", 2f);
 				}
 			}
 			if (this.start2)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.87f, (float)Screen.width * 0.35f, (float)Screen.height * 0.1f), this.objective3);
-				if (GUI.Button(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.88f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective3);
+				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					base.Invoke("asd1", 2f);
+					Invoke("asd1", 2f);
 				}
 			}
 			if (this.start3)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.87f, (float)Screen.width * 0.35f, (float)Screen.height * 0.1f), this.objective4);
-				if (GUI.Button(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.88f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective4);
+				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					base.Invoke("asd2", 2f);
+					Invoke("asd2", 2f);
 				}
 			}
 			if (this.start4)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.87f, (float)Screen.width * 0.35f, (float)Screen.height * 0.1f), this.objective5);
-				if (GUI.Button(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.88f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective5);
+				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					base.Invoke("asd3", 2f);
+					Invoke("asd3", 2f);
 				}
 			}
 			if (this.start5)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.87f, (float)Screen.width * 0.35f, (float)Screen.height * 0.1f), this.objective6);
-				if (GUI.Button(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.88f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective6);
+				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					base.Invoke("asd4", 2f);
+					Invoke("asd4", 2f);
 				}
 			}
 			if (this.start6)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.87f, (float)Screen.width * 0.35f, (float)Screen.height * 0.1f), this.objective7);
-				if (GUI.Button(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.88f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective7);
+				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					base.Invoke("asd5", 2f);
+					Invoke("asd5", 2f);
 				}
 			}
 			if (this.start7)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.87f, (float)Screen.width * 0.35f, (float)Screen.height * 0.1f), this.objective8);
-				if (GUI.Button(new Rect((float)Screen.width * 0.77f, (float)Screen.height * 0.88f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective8);
+				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					base.Invoke("asd6", 2f);
+					Invoke("asd6", 2f);
 				}
 			}
 		}

@@ -80,19 +80,19 @@ public class TimerClass10 : MonoBehaviour
 
     private void OnGUI()
     {
-        GUI.DrawTexture(new Rect((float)Screen.width * 0.11f, (float)Screen.height * 0.04f, (float)Screen.width * 0.24f, (float)Screen.height * 0.07f), time);
+        GUI.DrawTexture(new Rect(Screen.width * 0.11f, Screen.height * 0.04f, Screen.width * 0.24f, Screen.height * 0.07f), time);
         if (label)
         {
-            GUI.Label(new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.3f, (float)Screen.width * 0.6f, (float)Screen.height * 0.1f), "Hunt 3 Dinosaurs in 40 sec", this.guiSkin.customStyles[0]);
+            GUI.Label(new Rect(Screen.width * 0.33f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 3 Dinosaurs in 40 sec", this.guiSkin.customStyles[0]);
             // OnGUI runs several times per frame, so each pass queues another call. The first one
             // to fire hides the banner about 3 seconds after it appears.
-            base.Invoke("obsario", 3f);
+            Invoke("obsario", 3f);
         }
         // A win needs the third kill while time is left, and the win screen appears 2 seconds
         // later. During that delay the lose branch stays off because it requires died != 3.
         if (Status5.died == 3 && myTimer > 0f)
         {
-            base.Invoke("lateaye", 2f);
+            Invoke("lateaye", 2f);
         }
         if (next)
         {
@@ -109,14 +109,14 @@ public class TimerClass10 : MonoBehaviour
             // screen.
             myTimer = 1f;
             player.SetActive(false);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), missioncomplete);
-            if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[11]))
+            GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), missioncomplete);
+            if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[11]))
             {
                 // Clears the shared kill count before the next scene loads.
                 Status5.died = 0;
-                base.Invoke("load", 2f);
+                Invoke("load", 2f);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
+            if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
             {
                 Application.LoadLevel(0);
             }
@@ -132,15 +132,15 @@ public class TimerClass10 : MonoBehaviour
             GameOver_bool = true;
             myTimer = 0f;
             player.SetActive(false);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), levelfail);
-            if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[10]))
+            GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), levelfail);
+            if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[10]))
             {
                 // Start sets this back to false, so it is true only from the click until this
                 // component starts in the reloaded scene.
                 TimerClass10.levelRestart = true;
                 Application.LoadLevel(Application.loadedLevel);
             } 
-                if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
+                if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
                 {
                     Application.LoadLevel(0);
                 }
@@ -149,7 +149,7 @@ public class TimerClass10 : MonoBehaviour
         if (isInMyTimer)
         {
             this.textTime = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-            GUI.Label(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.045f, (float)Screen.width * 3f, (float)Screen.height * 3f), this.textTime, this.guiSkin.customStyles[15]);
+            GUI.Label(new Rect(Screen.width * 0.2f, Screen.height * 0.045f, Screen.width * 3f, Screen.height * 3f), this.textTime, this.guiSkin.customStyles[15]);
         }
     }
 

@@ -79,19 +79,19 @@ public class TimerClass2 : MonoBehaviour
 
     private void OnGUI()
     {
-        GUI.DrawTexture(new Rect((float)Screen.width * 0.11f, (float)Screen.height * 0.04f, (float)Screen.width * 0.24f, (float)Screen.height * 0.07f), time);
+        GUI.DrawTexture(new Rect(Screen.width * 0.11f, Screen.height * 0.04f, Screen.width * 0.24f, Screen.height * 0.07f), time);
         if (label)
         {
-            GUI.Label(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.3f, (float)Screen.width * 0.6f, (float)Screen.height * 0.1f), "Hunt 6 Dinosaurs in 50 sec", this.guiSkin.customStyles[0]);
+            GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 6 Dinosaurs in 50 sec", this.guiSkin.customStyles[0]);
             // Queued on every GUI pass. The first call fires 3 seconds in, and later calls only
             // set the flag false again.
-            base.Invoke("obsario", 3f);
+            Invoke("obsario", 3f);
         }
         // A win needs six kills with time left, and lateaye raises next 2 seconds later. Meanwhile
         // the lose branch stays off because it requires died != 6.
         if (Status5.died == 6 && myTimer > 0f)
         {
-            base.Invoke("lateaye", 2f);
+            Invoke("lateaye", 2f);
         }
         if (next)
         {
@@ -107,14 +107,14 @@ public class TimerClass2 : MonoBehaviour
             // Holds the timer at 1, so the timeout branch cannot also fire under the win screen.
             myTimer = 1f;
             player.SetActive(false);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), missioncomplete);
-            if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[11]))
+            GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), missioncomplete);
+            if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[11]))
             {
                 // Reset before loading, so the next level starts counting kills from zero.
                 Status5.died = 0;
-                base.Invoke("load", 2f);
+                Invoke("load", 2f);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
+            if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
             {
                 Application.LoadLevel(0);
             }
@@ -130,14 +130,14 @@ public class TimerClass2 : MonoBehaviour
             GameOver_bool = true;
             myTimer = 0f;
             player.SetActive(false);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), levelfail);
-            if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[10]))
+            GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), levelfail);
+            if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[10]))
             {
                 // Start clears this again in the reloaded scene.
                 TimerClass2.levelRestart = true;
                 Application.LoadLevel(Application.loadedLevel);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
+            if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
             {
                 Application.LoadLevel(0);
             }
@@ -145,7 +145,7 @@ public class TimerClass2 : MonoBehaviour
         if (isInMyTimer)
         {
             this.textTime = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-            GUI.Label(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.045f, (float)Screen.width * 3f, (float)Screen.height * 3f), this.textTime, this.guiSkin.customStyles[15]);
+            GUI.Label(new Rect(Screen.width * 0.2f, Screen.height * 0.045f, Screen.width * 3f, Screen.height * 3f), this.textTime, this.guiSkin.customStyles[15]);
         }
     }
 

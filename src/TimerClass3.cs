@@ -63,7 +63,7 @@ public class TimerClass3 : MonoBehaviour
         // new call is queued every frame, and next turns on 2 seconds after the first one.
         if (enemyLength == 6)
         {
-            base.Invoke("lateaye", 2f);
+            Invoke("lateaye", 2f);
         }
         if (!Score.isPausee)
         {
@@ -106,10 +106,10 @@ public class TimerClass3 : MonoBehaviour
         // shows it.
         if (min)
         {
-            GUI.Label(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.25f, (float)Screen.width * 20f, (float)Screen.height * 20f), "4 Seconds Added", this.guiSkin.customStyles[15]);
-            base.Invoke("abc", 3f);
+            GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.25f, Screen.width * 20f, Screen.height * 20f), "4 Seconds Added", this.guiSkin.customStyles[15]);
+            Invoke("abc", 3f);
         }
-        GUI.DrawTexture(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.04f, (float)Screen.width * 0.3f, (float)Screen.height * 0.06f), time);
+        GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height * 0.04f, Screen.width * 0.3f, Screen.height * 0.06f), time);
 
         if (next)
         {
@@ -121,16 +121,16 @@ public class TimerClass3 : MonoBehaviour
             player.SetActive(false);
 
 
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.31f, (float)Screen.height * 0.05f, (float)Screen.width * 0.42f, (float)Screen.height * 0.9f), missioncomplete);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.34f, (float)Screen.height * 0.37f, (float)Screen.width * 0.3f, (float)Screen.height * 0.13f), missioncomplete1);
+            GUI.DrawTexture(new Rect(Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), missioncomplete);
+            GUI.DrawTexture(new Rect(Screen.width * 0.34f, Screen.height * 0.37f, Screen.width * 0.3f, Screen.height * 0.13f), missioncomplete1);
 
-            if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.6f, (float)Screen.width * 0.26f, (float)Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[11]))
+            if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[11]))
             {
                 // Opens the second panel, which switches next off on its first pass, so the first
                 // panel stops drawing.
                 level_second = true;
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.73f, (float)Screen.width * 0.26f, (float)Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[9]))
+            if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[9]))
             {
                 Application.LoadLevel(0);
             }
@@ -145,14 +145,14 @@ public class TimerClass3 : MonoBehaviour
             PlayerPrefs.SetInt("GameOver", 0);
             cam.SetActive(true);
             player.SetActive(false);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.31f, (float)Screen.height * 0.05f, (float)Screen.width * 0.42f, (float)Screen.height * 0.9f), levelfail);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.34f, (float)Screen.height * 0.37f, (float)Screen.width * 0.3f, (float)Screen.height * 0.1f), levelfail1);
-            if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.6f, (float)Screen.width * 0.26f, (float)Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[10]))
+            GUI.DrawTexture(new Rect(Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), levelfail);
+            GUI.DrawTexture(new Rect(Screen.width * 0.34f, Screen.height * 0.37f, Screen.width * 0.3f, Screen.height * 0.1f), levelfail1);
+            if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[10]))
             {
                 TimerClass3.levelRestart = true;
                 Application.LoadLevel(Application.loadedLevel);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.73f, (float)Screen.width * 0.26f, (float)Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[9]))
+            if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[9]))
             {
                 Application.LoadLevel(0);
             }
@@ -162,15 +162,15 @@ public class TimerClass3 : MonoBehaviour
             next = false;
             // Keeps the countdown from timing out while the objective panel is open.
             myTimer = 1f;
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.31f, (float)Screen.height * 0.05f, (float)Screen.width * 0.42f, (float)Screen.height * 0.9f), this.objective_level2);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.4f, (float)Screen.width * 0.3f, (float)Screen.height * 0.04f), this.objective2);
-            if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.6f, (float)Screen.width * 0.26f, (float)Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[1]))
+            GUI.DrawTexture(new Rect(Screen.width * 0.31f, Screen.height * 0.05f, Screen.width * 0.42f, Screen.height * 0.9f), this.objective_level2);
+            GUI.DrawTexture(new Rect(Screen.width * 0.33f, Screen.height * 0.4f, Screen.width * 0.3f, Screen.height * 0.04f), this.objective2);
+            if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[1]))
             {
                 // Reset before the next scene loads.
                 Status5.died = 0;
-                base.Invoke("load", 2f);
+                Invoke("load", 2f);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.73f, (float)Screen.width * 0.26f, (float)Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[9]))
+            if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.73f, Screen.width * 0.26f, Screen.height * 0.11f), string.Empty, this.guiSkin.customStyles[9]))
             {
                 Application.LoadLevel(0);
             }
@@ -178,7 +178,7 @@ public class TimerClass3 : MonoBehaviour
         if (isInMyTimer)
         {
             this.textTime = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-            GUI.Label(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.045f, (float)Screen.width * 3f, (float)Screen.height * 3f), this.textTime, this.guiSkin.customStyles[15]);
+            GUI.Label(new Rect(Screen.width * 0.25f, Screen.height * 0.045f, Screen.width * 3f, Screen.height * 3f), this.textTime, this.guiSkin.customStyles[15]);
         }
     }
 

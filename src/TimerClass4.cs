@@ -60,7 +60,7 @@ public class TimerClass4 : MonoBehaviour
         // call.
         if (enemyLength == 8)
         {
-            base.Invoke("lateaye", 2f);
+            Invoke("lateaye", 2f);
         }
         if (!Score.isPausee)
         {
@@ -102,15 +102,15 @@ public class TimerClass4 : MonoBehaviour
         {
             // min is set outside this class. The notice clears 3 seconds after the first pass that
             // shows it.
-            GUI.Label(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.3f, (float)Screen.width * 20f, (float)Screen.height * 20f), "4 Seconds Added", this.guiSkin.customStyles[15]);
-            base.Invoke("abc", 3f);
+            GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.3f, Screen.width * 20f, Screen.height * 20f), "4 Seconds Added", this.guiSkin.customStyles[15]);
+            Invoke("abc", 3f);
         }
-        GUI.DrawTexture(new Rect((float)Screen.width * 0.11f, (float)Screen.height * 0.04f, (float)Screen.width * 0.24f, (float)Screen.height * 0.07f), time);
+        GUI.DrawTexture(new Rect(Screen.width * 0.11f, Screen.height * 0.04f, Screen.width * 0.24f, Screen.height * 0.07f), time);
         if (label)
         {
-            GUI.Label(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.3f, (float)Screen.width * 0.6f, (float)Screen.height * 0.1f), "Hunt 8 Dinosaurs in 60 sec", this.guiSkin.customStyles[0]);
+            GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 8 Dinosaurs in 60 sec", this.guiSkin.customStyles[0]);
             // Queued on each GUI pass, and the first call hides the banner after about 3 seconds.
-            base.Invoke("obsario", 3f);
+            Invoke("obsario", 3f);
         }
         if (next)
         {
@@ -124,13 +124,13 @@ public class TimerClass4 : MonoBehaviour
             myTimer = 1f;
             player.SetActive(false);
 
-            GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), missioncomplete);
-            if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[11]))
+            GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), missioncomplete);
+            if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[11]))
             {
                 Status5.died = 0;
-                base.Invoke("load", 2f);
+                Invoke("load", 2f);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
+            if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
             {
                 Application.LoadLevel(0);
             }
@@ -149,14 +149,14 @@ public class TimerClass4 : MonoBehaviour
             Score.haha = false;
             PlayerPrefs.SetInt("GameOver", 0);
             player.SetActive(false);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width, (float)Screen.height), levelfail);
-            if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[10]))
+            GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width, Screen.height), levelfail);
+            if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[10]))
             {
                 // Start clears this again in the reloaded scene.
                 TimerClass4.levelRestart = true;
                 Application.LoadLevel(Application.loadedLevel);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.57f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
+            if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, this.guiSkin.customStyles[9]))
             {
                 Application.LoadLevel(0);
             }
@@ -164,7 +164,7 @@ public class TimerClass4 : MonoBehaviour
         if (isInMyTimer)
         {
             this.textTime = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-            GUI.Label(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.045f, (float)Screen.width * 3f, (float)Screen.height * 3f), this.textTime, this.guiSkin.customStyles[15]);
+            GUI.Label(new Rect(Screen.width * 0.2f, Screen.height * 0.045f, Screen.width * 3f, Screen.height * 3f), this.textTime, this.guiSkin.customStyles[15]);
         }
     }
 

@@ -51,10 +51,6 @@ namespace UnityEngine
         public GUIStyle button = new GUIStyle { name = "button" };
     }
 
-    public class GUILayoutOption
-    {
-    }
-
     public class Component
     {
         public GameObject gameObject { get; internal set; }
@@ -213,7 +209,7 @@ namespace UnityEngine
 
     public static class GUILayout
     {
-        public static bool Button(Texture image, params GUILayoutOption[] options) => Engine.Draw("button", image.name, GUI.skin.button, new Rect(0, 0, image.width, image.height));
+        public static bool Button(Texture image) => Engine.Draw("button", image.name, GUI.skin.button, new Rect(0, 0, image.width, image.height));
     }
 
     /// <summary>One texture, label or button drawn in the last frame.</summary>
