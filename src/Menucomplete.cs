@@ -374,10 +374,10 @@ public class Menucomplete : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective1);
 				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					// Invoke finds the method by its string name. Renaming asp or an asd method
+					// Invoke finds the method by its string name. Renaming a LoadScene method
 					// breaks this call without a compile error. The 2 second delay allows a second
 					// press before the first call runs, which queues another load.
-					Invoke("asp", 2f);
+					Invoke("LoadScene1", 2f);
 				}
 			}
 			if (this.start1)
@@ -385,7 +385,7 @@ public class Menucomplete : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective2);
 				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					Invoke("asd", 2f);
+					Invoke("LoadScene2", 2f);
 				}
 			}
 			if (this.start2)
@@ -393,7 +393,7 @@ public class Menucomplete : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective3);
 				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					Invoke("asd1", 2f);
+					Invoke("LoadScene3", 2f);
 				}
 			}
 			if (this.start3)
@@ -401,7 +401,7 @@ public class Menucomplete : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective4);
 				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					Invoke("asd2", 2f);
+					Invoke("LoadScene4", 2f);
 				}
 			}
 			if (this.start4)
@@ -409,7 +409,7 @@ public class Menucomplete : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective5);
 				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					Invoke("asd3", 2f);
+					Invoke("LoadScene5", 2f);
 				}
 			}
 			if (this.start5)
@@ -417,7 +417,7 @@ public class Menucomplete : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective6);
 				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					Invoke("asd4", 2f);
+					Invoke("LoadScene6", 2f);
 				}
 			}
 			if (this.start6)
@@ -425,7 +425,7 @@ public class Menucomplete : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective7);
 				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					Invoke("asd5", 2f);
+					Invoke("LoadScene7", 2f);
 				}
 			}
 			if (this.start7)
@@ -433,71 +433,70 @@ public class Menucomplete : MonoBehaviour
 				GUI.DrawTexture(new Rect(Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), this.objective8);
 				if (GUI.Button(new Rect(Screen.width * 0.77f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[8]))
 				{
-					Invoke("asd6", 2f);
+					Invoke("LoadScene8", 2f);
 				}
 			}
 		}
 	}
 
 	/// <summary>
-	/// These methods map to build indices in Build Settings order. asp loads 1 and asdN loads N+3,
-	/// for example asd3 loads 5. asd loads 2.
+	/// These methods map to build indices in Build Settings order: LoadSceneN loads N.
 	/// </summary>
-	private void asp()
+	private void LoadScene1()
 	{
 		this.Load();
 		Application.LoadLevel(1);
 	}
 
-	private void asd()
+	private void LoadScene2()
 	{
 		this.Load();
 		Application.LoadLevel(2);
 	}
 
-	private void asd1()
+	private void LoadScene3()
 	{
 		this.Load();
 		Application.LoadLevel(3);
 	}
 
-	private void asd2()
+	private void LoadScene4()
 	{
 		this.Load();
 		Application.LoadLevel(4);
 	}
 
-	private void asd3()
+	private void LoadScene5()
 	{
 		this.Load();
 		Application.LoadLevel(5);
 	}
 
-	private void asd4()
+	private void LoadScene6()
 	{
 		this.Load();
 		Application.LoadLevel(6);
 	}
 
-	private void asd5()
+	private void LoadScene7()
 	{
 		this.Load();
 		Application.LoadLevel(7);
 	}
 
-	private void asd6()
+	private void LoadScene8()
 	{
 		this.Load();
 		Application.LoadLevel(8);
 	}
 
-	private void asd7()
+	private void LoadScene9()
 	{
 		this.Load();
 		Application.LoadLevel(9);
 	}
 
-	private void asd8()
+	private void LoadScene10()
 	{
 		this.Load();
 		Application.LoadLevel(10);
