@@ -76,7 +76,7 @@ public class TimerClass1 : MonoBehaviour {
 		if (Status5.died == 4&&myTimer>0) {
 			// Runs on every OnGUI call once four are down with time left, so the complete screen
 			// opens about two seconds later.
-			Invoke("lateaye",2);
+			Invoke("showComplete",2);
 		}
 		if (next) {
 
@@ -138,7 +138,7 @@ public class TimerClass1 : MonoBehaviour {
 	void hideLabel(){
 		label = false;
 	}
-	void lateaye(){
+	void showComplete(){
 		next = true;
 	}
 	private void Load()

@@ -86,13 +86,13 @@ public class TimerClass10 : MonoBehaviour
             GUI.Label(new Rect(Screen.width * 0.33f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 3 Dinosaurs in 40 sec", this.guiSkin.customStyles[0]);
             // OnGUI runs several times per frame, so each pass queues another call. The first one
             // to fire hides the banner about 3 seconds after it appears.
-            Invoke("obsario", 3f);
+            Invoke("hideLabel", 3f);
         }
         // A win needs the third kill while time is left, and the win screen appears 2 seconds
         // later. During that delay the lose branch stays off because it requires died != 3.
         if (Status5.died == 3 && myTimer > 0f)
         {
-            Invoke("lateaye", 2f);
+            Invoke("showComplete", 2f);
         }
         if (next)
         {
@@ -161,12 +161,12 @@ public class TimerClass10 : MonoBehaviour
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 
-    private void obsario()
+    private void hideLabel()
     {
         label = false;
     }
 
-    private void lateaye()
+    private void showComplete()
     {
         next = true;
     }

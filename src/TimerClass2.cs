@@ -85,13 +85,13 @@ public class TimerClass2 : MonoBehaviour
             GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 6 Dinosaurs in 50 sec", this.guiSkin.customStyles[0]);
             // Queued on every GUI pass. The first call fires 3 seconds in, and later calls only
             // set the flag false again.
-            Invoke("obsario", 3f);
+            Invoke("hideLabel", 3f);
         }
-        // A win needs six kills with time left, and lateaye raises next 2 seconds later. Meanwhile
-        // the lose branch stays off because it requires died != 6.
+        // A win needs six kills with time left, and showComplete raises next 2 seconds later.
+        // Meanwhile the lose branch stays off because it requires died != 6.
         if (Status5.died == 6 && myTimer > 0f)
         {
-            Invoke("lateaye", 2f);
+            Invoke("showComplete", 2f);
         }
         if (next)
         {
@@ -157,12 +157,12 @@ public class TimerClass2 : MonoBehaviour
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 
-    private void obsario()
+    private void hideLabel()
     {
         label = false;
     }
 
-    private void lateaye()
+    private void showComplete()
     {
         next = true;
     }

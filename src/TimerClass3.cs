@@ -63,7 +63,7 @@ public class TimerClass3 : MonoBehaviour
         // new call is queued every frame, and next turns on 2 seconds after the first one.
         if (enemyLength == 6)
         {
-            Invoke("lateaye", 2f);
+            Invoke("showComplete", 2f);
         }
         if (!Score.isPausee)
         {
@@ -107,7 +107,7 @@ public class TimerClass3 : MonoBehaviour
         if (min)
         {
             GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.25f, Screen.width * 20f, Screen.height * 20f), "4 Seconds Added", this.guiSkin.customStyles[15]);
-            Invoke("abc", 3f);
+            Invoke("hideTimeAdded", 3f);
         }
         GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height * 0.04f, Screen.width * 0.3f, Screen.height * 0.06f), time);
 
@@ -182,7 +182,7 @@ public class TimerClass3 : MonoBehaviour
         }
     }
 
-    private void abc()
+    private void hideTimeAdded()
     {
         min = false;
     }
@@ -195,7 +195,7 @@ public class TimerClass3 : MonoBehaviour
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 
-    private void lateaye()
+    private void showComplete()
     {
         // Calls still queued once the objective panel is open leave the first panel closed.
         next = !level_second;

@@ -60,7 +60,7 @@ public class TimerClass4 : MonoBehaviour
         // call.
         if (enemyLength == 8)
         {
-            Invoke("lateaye", 2f);
+            Invoke("showComplete", 2f);
         }
         if (!Score.isPausee)
         {
@@ -103,14 +103,14 @@ public class TimerClass4 : MonoBehaviour
             // min is set outside this class. The notice clears 3 seconds after the first pass that
             // shows it.
             GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.3f, Screen.width * 20f, Screen.height * 20f), "4 Seconds Added", this.guiSkin.customStyles[15]);
-            Invoke("abc", 3f);
+            Invoke("hideTimeAdded", 3f);
         }
         GUI.DrawTexture(new Rect(Screen.width * 0.11f, Screen.height * 0.04f, Screen.width * 0.24f, Screen.height * 0.07f), time);
         if (label)
         {
             GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 8 Dinosaurs in 60 sec", this.guiSkin.customStyles[0]);
             // Queued on each GUI pass, and the first call hides the banner after about 3 seconds.
-            Invoke("obsario", 3f);
+            Invoke("hideLabel", 3f);
         }
         if (next)
         {
@@ -168,7 +168,7 @@ public class TimerClass4 : MonoBehaviour
         }
     }
 
-    private void abc()
+    private void hideTimeAdded()
     {
         min = false;
     }
@@ -181,12 +181,12 @@ public class TimerClass4 : MonoBehaviour
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 
-    private void obsario()
+    private void hideLabel()
     {
         label = false;
     }
 
-    private void lateaye()
+    private void showComplete()
     {
         next = true;
     }

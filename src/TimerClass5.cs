@@ -54,10 +54,10 @@ public class TimerClass5 : MonoBehaviour
     void Update()
     {
         // Update calls Invoke again every frame while the count stays at 10. Each call queues
-        // another lateaye, so next turns true about two seconds after the first one.
+        // another showComplete, so next turns true about two seconds after the first one.
         if (enemyLength == 10)
         {
-            Invoke("lateaye", 2f);
+            Invoke("showComplete", 2f);
         }
 
         if (!Score.isPausee)
@@ -97,12 +97,12 @@ public class TimerClass5 : MonoBehaviour
     void OnGUI()
     {
 
-        // OnGUI runs several times a frame, so Invoke is queued repeatedly while min holds. abc
-        // clears the flag about three seconds after the first call.
+        // OnGUI runs several times a frame, so Invoke is queued repeatedly while min holds.
+        // hideTimeAdded clears the flag about three seconds after the first call.
         if (min)
         {
             GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.25f, Screen.width * 20, Screen.height * 20), "4 Seconds Added", guiSkin.customStyles[15]);
-            Invoke("abc", 3f);
+            Invoke("hideTimeAdded", 3f);
         }
 
 
@@ -111,7 +111,7 @@ public class TimerClass5 : MonoBehaviour
         if (label)
         {
             GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 10 Dinosaurs in 80 sec", guiSkin.customStyles[0]);
-            Invoke("hidelabel", 3f);
+            Invoke("hideLabel", 3f);
         }
         // The clear screen is drawn every GUI pass while next is true. LevelClear limits the
         // interstitial to one per scene load.
@@ -177,7 +177,7 @@ public class TimerClass5 : MonoBehaviour
 
     }
 
-    void abc()
+    void hideTimeAdded()
     {
         min = false;
     }
@@ -191,12 +191,12 @@ public class TimerClass5 : MonoBehaviour
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 
-    void hidelabel()
+    void hideLabel()
     {
         label = false;
     }
 
-    void lateaye()
+    void showComplete()
     {
         next = true;
     }

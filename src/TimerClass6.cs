@@ -54,11 +54,11 @@ public class TimerClass6 : MonoBehaviour
 
     void Update()
     {
-        // The check repeats every frame while the count is 12. Only the first queued lateaye
+        // The check repeats every frame while the count is 12. Only the first queued showComplete
         // matters, because later ones set next to true again.
         if (enemyLength == 12)
         {
-            Invoke("lateaye", 2f);
+            Invoke("showComplete", 2f);
         }
 
         if (!Score.isPausee)
@@ -100,9 +100,9 @@ public class TimerClass6 : MonoBehaviour
         if(min)
         {
             GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.25f, Screen.width * 20, Screen.height * 20), "4 Seconds Added", guiSkin.customStyles[15]);
-            // This is queued on every GUI pass while min is true. The first call to run abc clears
-            // it.
-            Invoke("abc",3f);
+            // This is queued on every GUI pass while min is true. The first call to run
+            // hideTimeAdded clears it.
+            Invoke("hideTimeAdded",3f);
         }
 
 
@@ -111,7 +111,7 @@ public class TimerClass6 : MonoBehaviour
         if (label)
         {
             GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 12 Deers in 100 sec", guiSkin.customStyles[0]);
-            Invoke("hidelabel", 3f);
+            Invoke("hideLabel", 3f);
         }
 
         // Both buttons are checked every GUI pass. LevelClear guards the single ad, and myTimer =
@@ -174,7 +174,7 @@ public class TimerClass6 : MonoBehaviour
         }
     }
 
-    void abc()
+    void hideTimeAdded()
     {
         min = false;
     }
@@ -187,12 +187,12 @@ public class TimerClass6 : MonoBehaviour
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 
-    void hidelabel()
+    void hideLabel()
     {
         label = false;
     }
 
-    void lateaye()
+    void showComplete()
     {
         next = true;
     }

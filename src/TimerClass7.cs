@@ -57,10 +57,10 @@ public class TimerClass7 : MonoBehaviour
 
     void Update()
     {
-        // Invoke repeats each frame at 14. The first lateaye to fire completes the round.
+        // Invoke repeats each frame at 14. The first showComplete to fire completes the round.
         if (enemyLength == 14)
         {
-            Invoke("lateaye", 2f);
+            Invoke("showComplete", 2f);
         }
 
         if (!Score.isPausee)
@@ -100,7 +100,7 @@ public class TimerClass7 : MonoBehaviour
         {
             // The message reads 2 seconds, unlike the 4 in levels 5 and 6.
             GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.25f, Screen.width * 20, Screen.height * 20), " 2 Seconds Added", guiSkin.customStyles[15]);
-            Invoke("abc", 3f);
+            Invoke("hideTimeAdded", 3f);
         }
 
 
@@ -109,7 +109,7 @@ public class TimerClass7 : MonoBehaviour
         if (label)
         {
             GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 14 Deers in 120 sec", guiSkin.customStyles[0]);
-            Invoke("hidelabel", 3f);
+            Invoke("hideLabel", 3f);
         }
 
         if (next == true)
@@ -169,7 +169,7 @@ public class TimerClass7 : MonoBehaviour
 
     }
 
-    void abc()
+    void hideTimeAdded()
     {
         min = false;
     }
@@ -182,12 +182,12 @@ public class TimerClass7 : MonoBehaviour
         Application.LoadLevel(Application.loadedLevel + 1);
     }
 
-    void hidelabel()
+    void hideLabel()
     {
         label = false;
     }
 
-    void lateaye()
+    void showComplete()
     {
         next = true;
     }

@@ -57,7 +57,7 @@ public class TimerClass8 : MonoBehaviour
         // This stays true each frame at 14. Repeated Invoke calls just set next again.
         if (enemyLength == 14)
         {
-            Invoke("lateaye", 2f);
+            Invoke("showComplete", 2f);
         }
 
         if (!Score.isPausee)
@@ -96,7 +96,7 @@ public class TimerClass8 : MonoBehaviour
         if (min)
         {
             GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.25f, Screen.width * 20, Screen.height * 20), " 2 Seconds Added", guiSkin.customStyles[15]);
-            Invoke("abc", 3f);
+            Invoke("hideTimeAdded", 3f);
         }
 
 
@@ -105,7 +105,7 @@ public class TimerClass8 : MonoBehaviour
         if (label)
         {
             GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.6f, Screen.height * 0.1f), "Hunt 14 Deers in 130 sec", guiSkin.customStyles[0]);
-            Invoke("hidelabel", 3f);
+            Invoke("hideLabel", 3f);
         }
 
         if (next == true)
@@ -167,7 +167,7 @@ public class TimerClass8 : MonoBehaviour
 
     }
 
-    void abc()
+    void hideTimeAdded()
     {
         min = false;
     }
@@ -179,12 +179,12 @@ public class TimerClass8 : MonoBehaviour
         Load();
     }
 
-    void hidelabel()
+    void hideLabel()
     {
         label = false;
     }
 
-    void lateaye()
+    void showComplete()
     {
         next = true;
     }
