@@ -34,7 +34,7 @@ public class Score : MonoBehaviour {
 			}
 		}
 		kills = 0;
-		// Scene index n clears the restart flag of TimerClass(n-1). The flag Slow sets before
+		// Scene index n clears the restart flag of TimerClass(n-1). The flag Restart sets before
 		// reloading therefore lasts only until this Start runs.
 		if (Application.loadedLevel == 2) {
 			TimerClass1.levelRestart = false;
@@ -121,7 +121,7 @@ public class Score : MonoBehaviour {
 
 						if (GUI.Button (new Rect (Screen.width * 0.15f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, guiSkin.customStyles [10]) || Input.GetKeyDown (KeyCode.R)) {
 								// The restart happens 2 seconds after the press.
-								Invoke ("Slow", 2);
+								Invoke ("Restart", 2);
 						}
 						if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.57f, Screen.width * 0.2f, Screen.height * 0.13f), string.Empty, guiSkin.customStyles [30]) || Input.GetKeyDown (KeyCode.E)) {
 								isPausee = false;
@@ -139,7 +139,7 @@ public class Score : MonoBehaviour {
 			/// Sets the current scene's restart flag before reloading. Scene 1 has no branch here
 			/// and is only reloaded.
 			/// </summary>
-			void Slow(){
+			void Restart(){
 				if (Application.loadedLevel == 2) {
 						TimerClass1.levelRestart = true;
 				}
@@ -168,7 +168,7 @@ public class Score : MonoBehaviour {
 						TimerClass9.levelRestart = true;
 				}
 				Application.LoadLevel (Application.loadedLevel);
-				Invoke ("Slow", 2);
+				Invoke ("Restart", 2);
 				Application.LoadLevel (Application.loadedLevel);
 		}
 
